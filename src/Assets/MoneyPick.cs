@@ -1,0 +1,35 @@
+using System;
+using UnityEngine;
+
+public class MoneyPick : MonoBehaviour
+{
+	public static int MoneyValue;
+
+	public GameObject AfterMoney;
+
+	private bool once;
+
+	private void Start()
+	{
+		once = true;
+	}
+
+	private void Update()
+	{
+	}
+
+	private void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.tag == "Player")
+		{
+			UnityEngine.Object.Instantiate(AfterMoney, new Vector3(base.transform.position.x, base.transform.position.y + 1f, base.transform.position.z), other.transform.rotation);
+			if (once)
+			{
+				GameManager.CashText = true;
+				once = false;
+			}
+			GetComponent<bl_MiniMapItem>().HideItem();
+			UnityEngine.Object.Destroy(base.gameObject);
+		}
+	}
+}
