@@ -337,7 +337,7 @@ public class EnemyAI : MonoBehaviour {
     {
         if (Health > 0)
         {
-            IsBat = true;
+            IsBat = IsHit = once = true;
 
             if (audiocheck)
             {
