@@ -87,7 +87,7 @@ public class FlyControl : MonoBehaviour {
 						obj.SetActive (false);
 
 					}
-					if (MainMenuGui.LevelNo < 3) 
+					else if (MainMenuGui.LevelNo < 3) 
 					{
 						if (obj.name == "Tab" || obj.name == "FireButton" || obj.name == "CrossHair") 
 						{
