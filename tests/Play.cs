@@ -13,6 +13,7 @@ public abstract class Play : IDisposable
 	{
 		Host.Reset();
 		GameManager.NextBuutonClicked = false;
+		LevelUnlock.PlayerNum = 0;
 		Run(Program.Start);
 	}
 
@@ -40,6 +41,9 @@ public abstract class Play : IDisposable
 		return output.ToString();
 	}
 
+	protected const string Guy = "\"GUY_Fixed (1)\"";
+	protected static PlayerMovement Player => Part<PlayerMovement>("GUY_Fixed (1)");
+	protected static bool Shown(string name) => Find(name).activeInHierarchy;
 	protected static GameObject Find(string name) => Host.FindAny(name);
 	protected static T Part<T>(string name) => Find(name).GetComponent<T>();
 
