@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -138,7 +139,7 @@ public class LevelTests : Play
 	public void HealthRunningOutFailsTheLevel()
 	{
 		StartLevel(4);
-		for (int i = 0; i < 3; i++) Run("call Hunter HasFireFnc", "wait 0.1", "call Hunter releaseFirefnc", "wait 0.1", "touch EnrmyFireBall(Clone) " + Guy, "wait 2.1");
+		for (int i = 0; i < 3; i++) Run(HunterFireball.Append("wait 2.1").ToArray());
 		Assert.Equal(-2, Player.PlayerHealth);
 		Assert.True(Shown("LevelFailedPanel"));
 		Assert.Equal((0f, 120), (Time.timeScale, PlayerPrefs.GetInt("TotalCash")));

@@ -42,6 +42,7 @@ public abstract class Play : IDisposable
 	}
 
 	protected const string Guy = "\"GUY_Fixed (1)\"";
+	protected static readonly string[] HunterFireball = { "call Hunter HasFireFnc", "wait 0.1", "call Hunter releaseFirefnc", "wait 0.1", "touch EnrmyFireBall(Clone) " + Guy };
 	protected static PlayerMovement Player => Part<PlayerMovement>("GUY_Fixed (1)");
 	protected static bool Shown(string name) => Find(name).activeInHierarchy;
 	protected static GameObject Find(string name) => Host.FindAny(name);
