@@ -115,7 +115,7 @@ public class MenuTests : Play
 			Run("call GamePlayManager UnityheyzapAdmobFnc", "call GamePlayManager UnityheyzapAdmobFnc", "call GamePlayManager UnityheyzapAdmobFnc"));
 		Assert.Equal((0, 1), (PlayerPrefs.GetInt("AdsPriority"), PlayerPrefs.GetInt("AdsTime")));
 		Assert.Equal("ad hidden: admob banner bottom\nad shown: admob banner bottom\n", Run("call AdsManager HideBanner", "call AdsManager ShowBanner"));
-		Run("wait 10");
+		Assert.Equal("ad shown: admob interstitial\n", Run("wait 10", "call GamePlayManager AddShow", "wait 10"));
 		PlayerPrefs.SetInt("RemoveAds", 1);
 		Assert.Equal("", Run("call GamePlayManager UnityheyzapAdmobFnc", "call GamePlayManager AddShow", "call GamePlayManager UntiyHeyzapAdFnc", "call AdsManager ShowBanner",
 			"call AdsManager PauseAndExitNoFnWithChartBosst", "call AdsManager ShowChartboostInterstitial", "call AdsManager ShowHeyzapVideo"));
