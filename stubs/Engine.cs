@@ -99,9 +99,9 @@ namespace UnityEngine
 		internal GameObject Clone(Transform parent, Dictionary<Object, Object> map)
 		{
 			var copy = new GameObject(name) { tag = tag, layer = layer, active = active };
+			copy.transform.parent = parent;
 			copy.transform.localPosition = transform.localPosition;
 			copy.transform.localRotation = transform.localRotation;
-			copy.transform.parent = parent;
 			map[this] = copy;
 			map[transform] = copy.transform;
 			foreach (var c in components.Skip(1))
