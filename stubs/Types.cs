@@ -10,7 +10,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public static Vector3 zero => new Vector3(0f, 0f, 0f);
 		public static Vector3 forward => new Vector3(0f, 0f, 1f);
 		public float sqrMagnitude => x * x + y * y + z * z;
 		public float magnitude => (float)System.Math.Sqrt(sqrMagnitude);
