@@ -64,7 +64,7 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
 			var live = GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Behaviour>().ToList();
-			foreach (var c in live.Where(c => c.enabled && !c.started))
+			foreach (var c in live.Where(c => c.enabled && !c.started && c.gameObject.activeInHierarchy))
 			{
 				Awake(c);
 				c.started = true;
