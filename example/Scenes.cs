@@ -72,8 +72,6 @@ public static class Scenes
 		Make("RightFist", guy, typeof(ParticleInisation), typeof(BoxCollider)).transform.position = new Vector3(0.4f, 1.2f, 0.5f);
 		Make("FootL", guy, typeof(FootPrints), typeof(BoxCollider)).transform.position = new Vector3(-0.2f, 0.1f, 0f);
 		Make("FootR", guy, typeof(FootPrints), typeof(BoxCollider)).transform.position = new Vector3(0.2f, 0.1f, 0f);
-		guy.transform.Find("FootL").GetComponent<FootPrints>().Leftfoot = true;
-		guy.transform.Find("FootR").GetComponent<FootPrints>().Rightfoot = true;
 		var arm = guy;
 		foreach (var bone in "Armature/root_ground/root_hips/spine_lower/spine_upper/arm_shoulder_1_right/arm_shoulder_2_right/arm_elbow_right/arm_wrist_right".Split('/')) arm = Make(bone, arm);
 		Make("Bat", arm, false, typeof(BatScript), typeof(BoxCollider));
@@ -93,6 +91,8 @@ public static class Scenes
 		foreach (var fist in guy.GetComponentsInChildren<ParticleInisation>()) fist.Particle = Host.FindAny("HitEffect");
 		foreach (var foot in guy.GetComponentsInChildren<FootPrints>())
 		{
+			foot.Leftfoot = foot.name == "FootL";
+			foot.Rightfoot = foot.name == "FootR";
 			foot.LeftFoot = Host.FindAny("LeftFootPrint");
 			foot.RightFoot = Host.FindAny("RightFootPrint");
 		}
