@@ -63,13 +63,16 @@ namespace UnityEngine
 			frameLength = seconds;
 			Time.time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
-			var live = GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Behaviour>().ToList();
-			foreach (var c in live.Where(c => c.enabled && !c.started && c.gameObject.activeInHierarchy))
-			{
-				Awake(c);
-				c.started = true;
-				Call(c, "Start");
-			}
+			List<Behaviour> Live() => GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Behaviour>().ToList();
+			var live = Live();
+			// A script that another's Start shows or enables starts in this frame too, before any Update.
+			for (; live.Any(c => c.enabled && !c.started); live = Live())
+				foreach (var c in live.Where(c => c.enabled && !c.started && c.gameObject.activeInHierarchy))
+				{
+					Awake(c);
+					c.started = true;
+					Call(c, "Start");
+				}
 			foreach (var c in live.Where(c => c && c.started && c.enabled && c.gameObject.activeInHierarchy))
 			{
 				Call(c, "FixedUpdate");
