@@ -90,6 +90,20 @@ public class LevelTests : Play
 	}
 
 	[Fact]
+	public void LevelOnePlayedAgainInOneRunWaitsForItsThreePositions()
+	{
+		string[] walk = { "move " + Guy + " 0 0 10", "wait 0.1", "move " + Guy + " 10 0 10", "wait 0.1", "move " + Guy + " 10 0 20", "wait 3" };
+		StartLevel(1);
+		Run(walk);
+		Run("call GamePlayManager MainMenuButtonFnc", "wait 1.1", "call MainMenu LevelNoButton 1", "wait 1.1", "call GamePlayManager OkButonfnc", "wait 3");
+		Assert.False(Shown("LevelPassedPanel"));
+		Assert.Equal(200, PlayerPrefs.GetInt("TotalCash"));
+		Run(walk);
+		Assert.True(Shown("LevelPassedPanel"));
+		Assert.Equal(300, PlayerPrefs.GetInt("TotalCash"));
+	}
+
+	[Fact]
 	public void LevelTwoPassesOnTwoKillsAndAsksForARating()
 	{
 		PlayerPrefs.SetInt("LevelNo", 2);
