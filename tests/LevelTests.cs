@@ -73,10 +73,12 @@ public class LevelTests : Play
 	public void LevelOneMissionWalksThreePositionsToLevelPassed()
 	{
 		StartLevel(1);
+		Run("move " + Guy + " 10 0 20", "wait 0.1");
+		Assert.True(!L1Complete.Level1Complete && Shown("Position1") && !Shown("Position3"));
 		Run("move " + Guy + " 0 0 10", "wait 0.1");
 		Assert.True(!Shown("Position1") && Shown("Position2") && !Shown("Position3"));
 		Assert.False(Part<bl_MiniMapItem>("Position1").enabled);
-		Run("move " + Guy + " 10 0 10", "wait 0.1");
+		Run("move " + Guy + " 10 0 10", "wait 0.1", "move " + Guy + " 0 0 10", "wait 0.1");
 		Assert.True(!Shown("Position2") && Shown("Position3"));
 		Run("move " + Guy + " 10 0 20", "wait 2.4");
 		Assert.True(L1Complete.Level1Complete && !Shown("Position3"));

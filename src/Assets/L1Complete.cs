@@ -17,19 +17,19 @@ public class L1Complete : MonoBehaviour
 
 	private void Update()
 	{
-		if (Vector3.Distance(Player.position, Positions[0].transform.position) <= 2f)
+		if (Positions[0].activeSelf && Vector3.Distance(Player.position, Positions[0].transform.position) <= 2f)
 		{
 			Positions[0].SetActive(false);
 			Positions[0].GetComponent<bl_MiniMapItem>().HideItem();
 			Positions[1].SetActive(true);
 		}
-		else if (Vector3.Distance(Player.position, Positions[1].transform.position) <= 2f)
+		else if (Positions[1].activeSelf && Vector3.Distance(Player.position, Positions[1].transform.position) <= 2f)
 		{
 			Positions[1].SetActive(false);
 			Positions[1].GetComponent<bl_MiniMapItem>().HideItem();
 			Positions[2].SetActive(true);
 		}
-		else if (Vector3.Distance(Player.position, Positions[2].transform.position) <= 2f)
+		else if (Positions[2].activeSelf && Vector3.Distance(Player.position, Positions[2].transform.position) <= 2f)
 		{
 			Positions[2].SetActive(false);
 			Positions[2].GetComponent<bl_MiniMapItem>().HideItem();
