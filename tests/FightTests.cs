@@ -66,8 +66,10 @@ public class FightTests : Play
 		Run("call " + Guy + " IsFireFnc", "wait 0.1");
 		Assert.Null(Find("FireBall(Clone)"));
 		Assert.Equal("You Should Long Press Until Fire is Complete", Part<Text>("TautrialText").text);
-		Run("call " + Guy + " HasFirCeFnc", "wait 1.6", "call " + Guy + " IsFireFnc", "call " + Guy + " FireThrowFnc", "wait 0.1", "touch FireBall(Clone) Hunter", "wait 0.1");
-		Assert.Equal((0, 1), (Health<EnemyAI>("Hunter"), GameManager.EnemyKillCount));
+		Run("call " + Guy + " HasFirCeFnc", "wait 1.6", "call " + Guy + " IsFireFnc", "call " + Guy + " FireThrowFnc", "wait 0.1");
+		Assert.True(Find("FireBall(Clone)").transform.position.z > 1);
+		Run("touch FireBall(Clone) " + Guy, "touch FireBall(Clone) Hunter", "wait 0.1");
+		Assert.Equal((0, 1, 67), (Health<EnemyAI>("Hunter"), GameManager.EnemyKillCount, Player.PlayerHealth));
 		Run("wait 2", "call " + Guy + " HasFirCeFnc", "wait 1.6", "call " + Guy + " IsFireFnc", "call " + Guy + " FireThrowFnc", "wait 0.1", "touch FireBall(Clone) Tree", "wait 0.1");
 		Assert.False(Part<Rigidbody>("Tree").isKinematic);
 		Assert.Equal(2, GameManager.EnemyKillCount);

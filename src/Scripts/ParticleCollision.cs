@@ -55,7 +55,7 @@ public class ParticleCollision : MonoBehaviour
         }
         if (Other.gameObject.tag == "Player")
         {
-            Other.GetComponent<PlayerMovement>().PlayerHealth = -33;
+            Other.GetComponent<PlayerMovement>().PlayerHealth -= 33;
         }
     }
 }

@@ -352,9 +352,9 @@ public class PlayerMovement : MonoBehaviour
             Ray ray = Camera.main.ViewportPointToRay(new Vector3(.5f, .5f, 0));
             Debug.DrawRay(ray.origin, ray.direction * 10000, Color.red);
 
-            if (Physics.Raycast(ray,out Hit, 10000.0f))
+            if (!Physics.Raycast(ray,out Hit, 10000.0f))
             {
-                
+                Hit.point = ray.origin + ray.direction * 10000.0f;
             }
             timer += Time.deltaTime;
             if (PlayerPrefs.GetInt("MainButtonsTaturial") == 1)
