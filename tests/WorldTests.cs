@@ -152,8 +152,10 @@ public class WorldTests : Play
 		Assert.True(!Part<v3rdPersonCamera>("Main Camera").enabled && Part<ThirdPersonOrbitCam>("Main Camera").enabled);
 		Assert.Equal(new[] { false, false, false, false, false }, Buttons.Select(Shown));
 		Assert.NotEqual(Quaternion.identity.ToString(), Find("Main Camera").transform.rotation.ToString());
+		Find("FlyGoku").transform.rotation = Quaternion.Euler(0, 90, 0);
 		Run("move FlyGoku 5 0 5", "press I");
 		Assert.Equal("(5, 0, 5)", At("GUY_Fixed (1)").ToString());
+		Assert.Equal(Quaternion.Euler(0, 90, 0).ToString(), Find("GUY_Fixed (1)").transform.rotation.ToString());
 		Assert.True(Shown("GUY_Fixed (1)") && !Shown("FlyGoku") && Part<v3rdPersonCamera>("Main Camera").enabled);
 		Assert.Equal(new[] { false, false, false, false, true }, Buttons.Select(Shown));
 		Run("call GamePlayManager MainMenuButtonFnc", "wait 1.1", "call MainMenu LevelNoButton 3", "wait 1.1", "call GamePlayManager OkButonfnc", "press I", "press I");

@@ -74,7 +74,7 @@ public class FlyControl : MonoBehaviour {
 
                 WalkGoku.transform.position = FlyGoku.transform.position;
                 
-                WalkGoku.transform.rotation =   WalkGoku.transform.rotation;
+                WalkGoku.transform.rotation =   FlyGoku.transform.rotation;
 
               	WalkGoku.SetActive(true);
                 
