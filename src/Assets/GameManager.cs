@@ -185,12 +185,12 @@ public class GameManager : MonoBehaviour
 	{
 		Time.timeScale = 0f;
 		audioSource = GetComponent<AudioSource>();
-		oncetext = (ActionButton = (OneTime = (ScoreCountCheck = (once = true))));
-		levelfailed = (GameOver = (PlayerHit = (AdmobCheck = (PickUpButtonCheck = (CashText = false)))));
-		NextBuutonClicked = (LevelPassedPanlOn = false);
-		EnemyKillCount = (MissionCompleteCount = (TimeCount = (HealthCount = (RocketEnemyCount = (TankenemyCount = (BomberEnemyCount = (SimpleEnemyCount = (HeadShotCount = 0))))))));
-		PrpertyDemage = headshotreward = (killreward = (num = 0));
-		base.Invoke("TuturialFnc", 0f);
+		oncetext = ActionButton = OneTime = ScoreCountCheck = once = true;
+		levelfailed = GameOver = PlayerHit = AdmobCheck = PickUpButtonCheck = CashText = false;
+		NextBuutonClicked = LevelPassedPanlOn = false;
+		EnemyKillCount = MissionCompleteCount = TimeCount = HealthCount = RocketEnemyCount = TankenemyCount = BomberEnemyCount = SimpleEnemyCount = HeadShotCount = 0;
+		PrpertyDemage = headshotreward = killreward = num = 0;
+		Invoke("TuturialFnc", 0f);
 		if (PlayerPrefs.GetInt("MainButtonsTaturial") == 0)
 		{
 			if (MainMenuGui.LevelNo == 1)
@@ -383,13 +383,13 @@ public class GameManager : MonoBehaviour
 		else if (once && !LevelPassedPanlOn)
 		{
 			print(LevelPassedPanlOn);
-			base.Invoke("LevelFailedFnc", 1.5f);
+			Invoke("LevelFailedFnc", 1.5f);
 			once = false;
 		}
 		if (playerHealthBarSlider.value <= 0f && once && !LevelPassedPanlOn)
 		{
 			print(LevelPassedPanlOn);
-			base.Invoke("LevelFailedFnc", 2f);
+			Invoke("LevelFailedFnc", 2f);
 			once = false;
 		}
 		if (levelfailed)
@@ -412,7 +412,7 @@ public class GameManager : MonoBehaviour
 		}
 		if (GameOver)
 		{
-			base.Invoke("GameOverFnc", 2.5f);
+			Invoke("GameOverFnc", 2.5f);
 			LCEnemyKillTxt.text = EnemyKillCount.ToString();
 			killreward = EnemyKillCount * 30;
 			LCSwagTxt.text = "$ " + killreward;
