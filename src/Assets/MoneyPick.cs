@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class MoneyPick : MonoBehaviour
@@ -22,14 +21,14 @@ public class MoneyPick : MonoBehaviour
 	{
 		if (other.gameObject.tag == "Player")
 		{
-			UnityEngine.Object.Instantiate(AfterMoney, new Vector3(base.transform.position.x, base.transform.position.y + 1f, base.transform.position.z), other.transform.rotation);
+			Instantiate(AfterMoney, new Vector3(transform.position.x, transform.position.y + 1f, transform.position.z), other.transform.rotation);
 			if (once)
 			{
 				GameManager.CashText = true;
 				once = false;
 			}
 			GetComponent<bl_MiniMapItem>().HideItem();
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }
